@@ -4,7 +4,7 @@ using UnityEngine;
 public class ActivationPlayer : MonoBehaviour {
 	public GameObject Enemy4;
 	public GameObject EnemyLevel2;
-	public PlayerFire palyerFire;
+	public PlayerFire11 palyerFire;
  	public GameObject flameEffect;
 	public GameObject ActivateEnemy;
 	public GameObject Player;

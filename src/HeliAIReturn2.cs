@@ -26,7 +26,7 @@ public class HeliAIReturn2 : MonoBehaviour {
                     distance.normalized * maxMovementSpeed * Time.deltaTime);
 					
 					// These shared flags are cleared every frame while this component is enabled.
-					HeliAI.heliEnemiesJumpOut = false;
-					HeliScriptInvoke.shouldInstanteH_enemy=false;		
+					HeliAI2.heliEnemiesJumpOut = false;
+					HeliScriptInvokes.shouldInstanteH_enemy=false;		
 		}
 }

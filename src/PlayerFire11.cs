@@ -40,7 +40,7 @@ public class PlayerFire11 : MonoBehaviour {
 	
 
 
-	public Enemy_Instantiate enemy1;
+	public Enemy_Instantiate2 enemy1;
 	public Enemy_Instantiate2 enemy2;
 	
 	public Texture level2tex;
