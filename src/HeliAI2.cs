@@ -53,5 +53,6 @@ public class HeliAI2 : MonoBehaviour {
 	}
 	
 	public virtual void ShouldInstantiateHeliEnemy () {
+		HeliScriptInvokes.shouldInstanteH_enemy = true;
 	}
 }

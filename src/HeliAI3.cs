@@ -54,6 +54,7 @@ public class HeliAI3 : MonoBehaviour {
 	}
 
 	public void  ShouldInstantiateHeliEnemy (){
+		HeliScriptInvokes.shouldInstanteH_enemy = true;
 			}
 
 }

@@ -24,11 +24,12 @@ public class HeliScriptInvokes : MonoBehaviour {
 		if( Input.GetKey(KeyCode.Escape) )	print("Escape Pressd");
 		
 		// startHeli is set in Start and cleared below, so the timers are scheduled once: arrive at
-		// 0.5 s, return at 10 s, hide at 50 s.
+		// 0.5 s, return at 10 s, hide at 50 s, show EnemyActive after Active seconds.
 		if(startHeli){
 			Invoke("HeliflyToArrive",0.5f );
 			Invoke("HeliflyToReturn" , 10.0f );
 			Invoke("HeliDestroy" , 50.0f );
+			Invoke("EnemyInstantiateActive" , Active );
 			
 			startHeli = false;
 			
@@ -45,6 +46,11 @@ public class HeliScriptInvokes : MonoBehaviour {
 	
 	public virtual void HeliflyToArrive (){
 		 HeliIntelliganci.enabled = true;
+	}
+
+	public virtual void HeliflyToReturn (){
+		 HeliIntelliganci.enabled = false;
+		 HeliIntelliganci.GetComponent<HeliAIReturn2>().enabled = true;
 	}
 
 	public virtual void EnemyInstantiateActive (){

@@ -338,10 +338,9 @@ public class enemyactive1 : MonoBehaviour
 			enemyIns26 = (GameObject) Instantiate(enemy26,GameObject.Find("Enemy_Origin_pt26").transform.position,Quaternion.identity);
 			enemyIns17 = (GameObject) Instantiate(enemy17,GameObject.Find("Enemy_Origin_pt17").transform.position,Quaternion.identity);
 		
-			// Removes the pair from "cube6". enemyIns32 is never assigned in this class.
+			// Removes the pair from "cube6".
 			Destroy(enemyIns41.gameObject);
 			Destroy(enemyIns42.gameObject);
-			Destroy(enemyIns32.gameObject);
 		
 
 		

@@ -42,7 +42,7 @@ public class fade : MonoBehaviour
 		
 		// Restarts the texture index and sets the direction to fade in.
 		i = 1;
-		fadeDir = -1;
+		fadeOutBool = true;
 
 		Color c = tex.color;
 		c.a = 128;
@@ -53,7 +53,7 @@ public class fade : MonoBehaviour
 	{
 		
 		i = 1;
-		fadeDir = 1;
+		fadeOutBool = false;
 	}
 	
 	

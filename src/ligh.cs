@@ -23,6 +23,7 @@ public class ligh : MonoBehaviour
     void Start()
     {
         originalIntensity = ((Light) GetComponent(typeof (Light))).intensity;
+        StartCoroutine(Main());
     }
 
     void Update()

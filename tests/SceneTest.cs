@@ -32,10 +32,14 @@ public abstract class SceneTest : System.IDisposable
 		return p;
 	}
 
-	protected static void Run(float seconds, float step = 0.02f)
+	/// <summary>Runs frames of 20 ms for that long, calling `each` after every frame.</summary>
+	protected static void Run(float seconds, System.Action each = null)
 	{
-		for (float t = 0; t < seconds - 1e-4f; t += step)
-			Host.Frame(step);
+		for (float t = 0; t < seconds - 1e-4f; t += 0.02f)
+		{
+			Host.Frame(0.02f);
+			each?.Invoke();
+		}
 	}
 
 	/// <summary>The level controller with its controls, radar, spawners, heli, level and one enemy in it.</summary>

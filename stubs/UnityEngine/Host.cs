@@ -73,7 +73,8 @@ namespace UnityEngine
 				if (b.started && Live(b))
 					Send(b, "OnGUI");
 			Click = null;
-			foreach (var d in destroys.Where(d => d.at <= time + Epsilon).ToList())
+			// A delay of zero ends with this frame; any other waits until that much game time has passed.
+			foreach (var d in destroys.Where(d => d.at <= time).ToList())
 			{
 				destroys.Remove(d);
 				Kill(d.obj);
