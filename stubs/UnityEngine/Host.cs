@@ -64,7 +64,10 @@ namespace UnityEngine
 				if (pending.Remove(p) && !p.owner.destroyed)
 				{
 					if (p.routine is null)
-						Send(p.owner, p.method);
+					{
+						if (!Send(p.owner, p.method))
+							Log("Trying to Invoke method: " + p.owner.GetType().Name + "." + p.method + " couldn't be called.");
+					}
 					else if (p.owner.gameObject.activeInHierarchy)
 						Step(p);
 				}
@@ -161,17 +164,13 @@ namespace UnityEngine
 			}
 		}
 
-		// Calls a message by name, private or public; what it throws goes to the log.
-		static void Send(MonoBehaviour b, string name, params object[] args)
+		// Calls a message by name, private or public, if the script has it; what it throws goes to the log.
+		static bool Send(MonoBehaviour b, string name, params object[] args)
 		{
 			if (!methods.TryGetValue((b.GetType(), name), out MethodInfo m))
 				methods[(b.GetType(), name)] = m = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m is null)
-			{
-				if (args.Length == 0 && name != "Start" && name != "Update" && name != "OnGUI")
-					Log("Trying to Invoke method: " + b.GetType().Name + "." + name + " couldn't be called.");
-				return;
-			}
+				return false;
 			try
 			{
 				m.Invoke(b, args.Length == 0 ? null : args);
@@ -180,6 +179,7 @@ namespace UnityEngine
 			{
 				Fail(e.InnerException);
 			}
+			return true;
 		}
 
 		static void Fail(Exception e)
