@@ -30,11 +30,11 @@ public class HeliAI2 : MonoBehaviour {
         // Aims verticalDistance below the target.
         distance.y -= verticalDistance ;
 
-            // Min works per component. With distance (10,0,0), deltaTime 0.02 and maxMovementSpeed
-            // 5, the move is 0.1 on x, not 0.2.
+            // The move is capped at maxMovementSpeed per second in any direction. With distance (10,0,0),
+            // deltaTime 0.02 and maxMovementSpeed 5, the move is 0.1 on x, not 0.2.
             transform.position = transform.position
-                + Vector3.Min(distance * Time.deltaTime,
-                    distance.normalized * maxMovementSpeed * Time.deltaTime);		
+                + Vector3.ClampMagnitude(distance * Time.deltaTime,
+                    maxMovementSpeed * Time.deltaTime);		
 
 	}
 

@@ -35,9 +35,9 @@ public class HeliAI3 : MonoBehaviour {
 		
 		heading.y -= verticalDistance;
 		
-		// Vector3.Min works per axis. With heading (10,0,0), maxMovementSpeed 5 and deltaTime
+		// The step is capped in any direction. With heading (10,0,0), maxMovementSpeed 5 and deltaTime
 		// 0.02, the x step is min(0.08, 0.04) = 0.04.
-		transform.position += Vector3.Min( heading * Time.deltaTime * 0.4f, heading.normalized * maxMovementSpeed * Time.deltaTime * 0.4f );
+		transform.position += Vector3.ClampMagnitude( heading * Time.deltaTime * 0.4f, maxMovementSpeed * Time.deltaTime * 0.4f );
 	
 	}
 	public void  heliReadyToFly (){

@@ -22,8 +22,8 @@ public class HeliAIReturn2 : MonoBehaviour {
         distance.y += verticalDistance ;
 
             transform.position = transform.position
-                + Vector3.Min(distance * Time.deltaTime,
-                    distance.normalized * maxMovementSpeed * Time.deltaTime);
+                + Vector3.ClampMagnitude(distance * Time.deltaTime,
+                    maxMovementSpeed * Time.deltaTime);
 					
 					// These shared flags are cleared every frame while this component is enabled.
 					HeliAI2.heliEnemiesJumpOut = false;

@@ -15,7 +15,7 @@ public class PlayerFire11 : MonoBehaviour {
 	public GameObject currentLevelControls;
 	
 	/// <summary>
-	/// Read once in the constructor, so the GUI rects keep that size after later resolution or
+	/// Read once at Start, so the GUI rects keep that size after later resolution or
 	/// rotation changes.
 	/// </summary>
 	float SW;
@@ -50,12 +50,9 @@ public class PlayerFire11 : MonoBehaviour {
 	public RadarScript radar ;
 	public GameManager controls1;
 	
-	public PlayerFire11(){
+	public void  Start (){
 		SW=Screen.width;
 		SH=Screen.height;
-	}
-	
-	public void  Start (){
 		((Behaviour)controls1).enabled = true;
 		((Behaviour)radar).enabled = true;
 		((Behaviour)enemy1).enabled = false;

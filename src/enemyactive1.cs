@@ -225,8 +225,7 @@ public class enemyactive1 : MonoBehaviour
 		
 			right = true;
 			Invoke ("texture1", 2);
-			// This spawn point gets a copy of the enemy5 prefab.
-			enemyIns3_4 = (GameObject) Instantiate(enemy5,GameObject.Find("Enemy_Origin_pt3_4").transform.position,Quaternion.identity);
+			enemyIns3_4 = (GameObject) Instantiate(enemy3_4,GameObject.Find("Enemy_Origin_pt3_4").transform.position,Quaternion.identity);
 			enemyIns9 = (GameObject) Instantiate(enemy9,GameObject.Find("Enemy_Origin_pt9").transform.position,Quaternion.identity);
 			enemyIns10 = (GameObject) Instantiate(enemy10,GameObject.Find("Enemy_Origin_pt10").transform.position,Quaternion.identity);
 

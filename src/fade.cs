@@ -45,7 +45,7 @@ public class fade : MonoBehaviour
 		fadeOutBool = true;
 
 		Color c = tex.color;
-		c.a = 128;
+		c.a = 128 / 255f;
 		tex.color = c;
 	}
 	//indiate a fadeout process
@@ -71,6 +71,7 @@ public class fade : MonoBehaviour
 		//control alpha to control visibly and spawn the up coming enemies
 		void Update()
 		{
+		float before = tex2.color.a;
 		if (fadeOutBool)
 		{
 			Debug.Log("Fading out with " +  tex2.color.a);
@@ -98,10 +99,9 @@ public class fade : MonoBehaviour
 		
 		Debug.Log(tex2.color.a);
 	
-			// This check runs every frame while alpha is at or below 0.2. That is about 40 frames
-			// on each side of 0, so a pair of enemies is spawned each of those frames. Scene
+			// A pair of enemies is spawned once each time alpha falls to 0.2 or below. Scene
 			// objects named "Cube" and "Cube1" must exist.
-			if(tex2.color.a<=0.2f)
+			if(tex2.color.a<=0.2f && before>0.2f)
 			{
 		
 			 enemyIns1 = (GameObject) Instantiate(enemy1,GameObject.Find("Cube").transform.position,Quaternion.identity);

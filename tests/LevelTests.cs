@@ -54,7 +54,10 @@ public class LevelTests : SceneTest
 	static void ClickClearedScreen(int index, float y)
 	{
 		Application.LoadLevel(index);
+		Screen.width = 800;
 		Level(Obj("Player"));
+		// The window takes its size after the scene's objects are made, before their Start.
+		Screen.width = 1920;
 		Run(5.1f);
 		Object.Destroy(GameObject.Find("Enemy"));
 		Run(2);

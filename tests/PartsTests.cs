@@ -13,7 +13,7 @@ public class PartsTests : SceneTest
 		heli.AddComponent<AudioSource>();
 		var inbound = heli.AddComponent<HeliAI2>();
 		inbound.enabled = false;
-		inbound.target = Obj("Target", 100).transform;
+		inbound.target = Obj("Target", 100, 0, -100).transform;
 		inbound.maxMovementSpeed = 5;
 		var outbound = heli.AddComponent<HeliAIReturn2>();
 		outbound.enabled = false;
@@ -39,6 +39,8 @@ public class PartsTests : SceneTest
 		Assert.Equal(new[] { run.enemyHeliAudio }, run.audio.played);
 		Run(0.2f);
 		Assert.True(heli.position.x > 0 && HeliAI2.heliArrival);
+		// At most 5 m/s, toward the negative z of its target too.
+		Assert.InRange(heli.position.magnitude, 0.1f, 0.51f);
 		Assert.False(run.EnemyActive.activeSelf);
 		Run(4.8f);
 		Assert.True(run.EnemyActive.activeSelf);
@@ -56,7 +58,7 @@ public class PartsTests : SceneTest
 		Run(1.8f, () => jumped |= HeliAI2.heliEnemiesJumpOut);
 		Assert.True(jumped);
 		Assert.False(HeliAI2.heliArrival || HeliAI2.heliEnemiesJumpOut);
-		Assert.True(heli.position.x < turn);
+		Assert.InRange(heli.position.x, turn - 9.01f, turn);
 
 		Run(38);
 		Assert.True(heli.gameObject.activeSelf);
@@ -82,8 +84,12 @@ public class PartsTests : SceneTest
 		var heli = Obj("Heli2").AddComponent<HeliAI3>();
 		heli.target = Obj("Target", 10).transform;
 		heli.maxMovementSpeed = 5;
+		var back = Obj("Heli3").AddComponent<HeliAI3>();
+		back.target = Obj("Behind", -10).transform;
+		back.maxMovementSpeed = 5;
 		Host.Frame(0.02f);
 		Assert.Equal(0.04f, heli.transform.position.x, 4);
+		Assert.Equal(-0.04f, back.transform.position.x, 4);
 		Run(4.9f);
 		Assert.True(HeliAI3.heliArrival);
 		Run(0.2f);
@@ -287,12 +293,16 @@ public class PartsTests : SceneTest
 		Run(3);
 		Assert.Equal(0.25f, screen.tex2.color.a, 3);
 		Assert.Null(GameObject.Find("pairLeft(Clone)"));
+		Run(0.22f);
+		Assert.Equal(new Vector3(-5, 0, 0), GameObject.Find("pairLeft(Clone)").transform.position);
+		Assert.Equal(new Vector3(5, 0, 0), GameObject.Find("pairRight(Clone)").transform.position);
 
+		// One pair a dip: once it is killed, none comes until alpha falls again.
+		Object.Destroy(GameObject.Find("pairLeft(Clone)"));
 		float low = 1, high = 0;
 		Run(2, () => low = System.Math.Min(low, screen.tex2.color.a));
 		Assert.InRange(low, -0.01f, 0);
-		Assert.Equal(new Vector3(-5, 0, 0), GameObject.Find("pairLeft(Clone)").transform.position);
-		Assert.Equal(new Vector3(5, 0, 0), GameObject.Find("pairRight(Clone)").transform.position);
+		Assert.Null(GameObject.Find("pairLeft(Clone)"));
 		Run(4, () => high = System.Math.Max(high, screen.tex2.color.a));
 		Assert.InRange(high, 1, 1.01f);
 		Assert.True(screen.tex2.color.a < 0.9f);
