@@ -53,10 +53,10 @@ public class PlayerFire11 : MonoBehaviour {
 	public void  Start (){
 		SW=Screen.width;
 		SH=Screen.height;
-		((Behaviour)controls1).enabled = true;
-		((Behaviour)radar).enabled = true;
-		((Behaviour)enemy1).enabled = false;
-		((Behaviour)enemy2).enabled = false;
+		controls1.enabled = true;
+		radar.enabled = true;
+		enemy1.enabled = false;
+		enemy2.enabled = false;
 		currentLevelHeli.SetActive (true);
 		// Order matters. At 5 s the level and spawners turn on, and only at 7 s is the clear check
 		// armed, so it never sees a still-empty level.
@@ -76,8 +76,8 @@ public class PlayerFire11 : MonoBehaviour {
 		{
 			isFirstLevelClear = true;
 			firstLevelActive = false;
-			((Behaviour)radar).enabled = false;
-			((Behaviour)controls1).enabled = false;
+			radar.enabled = false;
+			controls1.enabled = false;
 
 		}
 
@@ -175,8 +175,8 @@ public class PlayerFire11 : MonoBehaviour {
 		currentLevel.SetActive (true);
 	}
 	public void  LevelOneControls (){
-		((Behaviour)enemy2).enabled = true;
-		((Behaviour)enemy1).enabled = true;
+		enemy2.enabled = true;
+		enemy1.enabled = true;
 		currentLevelControls.SetActive (true);
 		Debug.Log ("activein level one controls");
 		cross = true;
