@@ -7,23 +7,15 @@ public class ligh : MonoBehaviour
 {
     private float originalIntensity;
     private float newIntensity;
-    public float minFlickerTime;
-    public float maxFlickerTime;
-    public float minIntensity;
-    public float maxIntensity;
-
-    public ligh()
-    {
-        minFlickerTime = 0.1f;
-        maxFlickerTime = 0.06f;
-        minIntensity = 0.4f;
-        maxIntensity = 1f;
-    }
+    public float minFlickerTime = 0.1f;
+    public float maxFlickerTime = 0.06f;
+    public float minIntensity = 0.4f;
+    public float maxIntensity = 1f;
 
     void Start()
     {
-        originalIntensity = ((Light) GetComponent(typeof (Light))).intensity;
-        StartCoroutine(Main());
+        originalIntensity = GetComponent<Light>().intensity;
+        StartCoroutine(Flicker());
     }
 
     void Update()
@@ -32,7 +24,7 @@ public class ligh : MonoBehaviour
         light.intensity = newIntensity;
     }
 
-    IEnumerator Main()
+    IEnumerator Flicker()
     {
         while (true)
         {

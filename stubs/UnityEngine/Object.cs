@@ -112,7 +112,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Animation animation => GetComponent<Animation>();
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		internal virtual Component CloneFor(GameObject owner)
