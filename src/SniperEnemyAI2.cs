@@ -68,18 +68,18 @@ public class SniperEnemyAI2 : MonoBehaviour {
 			// This range is measured between enemyForDist and playerForDist, while the branches
 			// below measure from _me to player.
 			if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= sniperOutRange ) {
-			if(!model.transform.animation.IsPlaying(dyingOnBackAnim.name) || !model.transform.animation.IsPlaying(dyingOnBeltAnim.name))
+			if(!model.animation.IsPlaying(dyingOnBackAnim.name) || !model.animation.IsPlaying(dyingOnBeltAnim.name))
 			rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
 			// While a dying clip plays, every position and rotation axis is frozen, replacing the
 			// constraints set just above.
-			if(model.transform.animation.IsPlaying(dyingOnBackAnim.name) || model.transform.animation.IsPlaying(dyingOnBeltAnim.name)){
+			if(model.animation.IsPlaying(dyingOnBackAnim.name) || model.animation.IsPlaying(dyingOnBeltAnim.name)){
 				rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezePositionX;
 				print("Yesss  1");
 			}
 				
 			// A pointing or fire-ready clip is stopped first, so an attack can start no earlier
 			// than the next frame.
-			if(model.transform.animation.IsPlaying(pointingGunAnim.name) || model.transform.animation.IsPlaying(fireReadyAnim.name)){
+			if(model.animation.IsPlaying(pointingGunAnim.name) || model.animation.IsPlaying(fireReadyAnim.name)){
 				model.animation.Stop(pointingGunAnim.name);
 				model.animation.Stop(fireReadyAnim.name);
 				print("Yesss  2");				
@@ -128,9 +128,7 @@ public class SniperEnemyAI2 : MonoBehaviour {
 		return;
 	
 		model.animation.Play(attackAnim.name);
-		GameObject bullet;
-		
-		bullet = (GameObject) Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
+		GameObject bullet = (GameObject) Instantiate(flame,flamePos.position,flamePos.rotation);
 		// The tiny delay removes the flame almost at once, so it shows for about one frame.
 		Destroy(bullet, 0.0000007f);
 		
@@ -149,12 +147,9 @@ public class SniperEnemyAI2 : MonoBehaviour {
         }
 		
 		
-			Vector3 direction ;
-			
-			direction = player.position - flamePos.position;
+			Vector3 direction = player.position - flamePos.position;
 
 		RaycastHit hit;
-		hit = new RaycastHit () ;
 		int rand = Random.Range(0, 5);
 		
 		// The ray has no length limit. Only a first hit on a Player-tagged collider costs health,
@@ -182,8 +177,7 @@ public class SniperEnemyAI2 : MonoBehaviour {
 
     public virtual void ZombieHitPlayer() {
         // The int overload excludes the upper bound, giving 0 or 1.
-        int temp = Random.Range(0, 2);
-        if (temp == 0)
+        if (Random.Range(0, 2) == 0)
             audio.PlayOneShot(zombieAttack1, 2);
         else
             audio.PlayOneShot(zombieAttack2, 2);

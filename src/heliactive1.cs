@@ -12,9 +12,9 @@ public class heliactive1 : MonoBehaviour
         // Everything starts hidden; only a collider tagged exactly "train" shows it, and nothing
         // here hides it again.
         heliactive.SetActive(false);
-        ba.GetComponent<MeshRenderer>().enabled = false;
-        heliactive2.GetComponent<MeshRenderer>().enabled = false;
-        heliactive3.GetComponent<MeshRenderer>().enabled = false;
+        ba.enabled = false;
+        heliactive2.enabled = false;
+        heliactive3.enabled = false;
     }
 
     void Update()
@@ -28,9 +28,9 @@ public class heliactive1 : MonoBehaviour
             print("true");
             // A repeat entry just re-enables the same objects.
             heliactive.SetActive(true);
-            ba.GetComponent<MeshRenderer>().enabled = true;
-            heliactive2.GetComponent<MeshRenderer>().enabled = true;
-            heliactive3.GetComponent<MeshRenderer>().enabled = true;
+            ba.enabled = true;
+            heliactive2.enabled = true;
+            heliactive3.enabled = true;
         }
     }
 }
