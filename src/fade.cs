@@ -75,12 +75,11 @@ public class fade : MonoBehaviour
 		if (fadeOutBool)
 		{
 			Debug.Log("Fading out with " +  tex2.color.a);
-			float a = tex2.color.a -0.005f; 
 			Color c = tex2.color;
-			c.a = a;
+			c.a -= 0.005f;
 			tex2.color = c;
 			// Turns the fade around once alpha reaches 0 or below.
-			if(tex2.color.a<=-0)
+			if(tex2.color.a<=0)
 				fadeOutBool=false;
 			
 		
@@ -88,9 +87,8 @@ public class fade : MonoBehaviour
 		else
 		{
 			Debug.Log("Fade in with " +  tex2.color.a);
-			float b = tex2.color.a + 0.005f;
 			Color n = tex2.color;
-			n.a = b;
+			n.a += 0.005f;
 			tex2.color = n;
 			// Turns the fade around once alpha reaches 1 or above.
 			if(tex2.color.a>=1)
